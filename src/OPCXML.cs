@@ -11,6 +11,964 @@ namespace OPCXMLDAWrapper
     using System.Runtime.InteropServices;
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Web.Services.WebServiceBindingAttribute(Name="Service", Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class OPCXML_DataAccess : System.Web.Services.Protocols.SoapHttpClientProtocol {
+    
+    private System.Threading.SendOrPostCallback WriteOperationCompleted;
+    
+    public event WriteCompletedEventHandler WriteCompleted;
+    
+    [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://opcfoundation.org/webservices/XMLDA/1.0/GetStatus", RequestNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", ResponseNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+    [return: System.Xml.Serialization.XmlElementAttribute("GetStatusResult")]
+    public ReplyBase GetStatus([System.Xml.Serialization.XmlAttributeAttribute()] string LocaleID, [System.Xml.Serialization.XmlAttributeAttribute()] string ClientRequestHandle, out ServerStatus Status) {
+        object[] results = this.Invoke("GetStatus", new object[] {
+                    LocaleID,
+                    ClientRequestHandle});
+        Status = ((ServerStatus)(results[1]));
+        return ((ReplyBase)(results[0]));
+    }
+    
+    [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://opcfoundation.org/webservices/XMLDA/1.0/Read", RequestNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", ResponseNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+    [return: System.Xml.Serialization.XmlElementAttribute("ReadResult")]
+    public ReplyBase Read(RequestOptions Options, ReadRequestItemList ItemList, out ReplyItemList RItemList, [System.Xml.Serialization.XmlElementAttribute("Errors")] out OPCError[] Errors) {
+        object[] results = this.Invoke("Read", new object[] {
+                    Options,
+                    ItemList});
+        RItemList = ((ReplyItemList)(results[1]));
+        Errors = ((OPCError[])(results[2]));
+        return ((ReplyBase)(results[0]));
+    }
+    
+    [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://opcfoundation.org/webservices/XMLDA/1.0/Write", RequestNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", ResponseNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+    [return: System.Xml.Serialization.XmlElementAttribute("WriteResult")]
+    public ReplyBase Write(RequestOptions Options, WriteRequestItemList ItemList, [System.Xml.Serialization.XmlAttributeAttribute()] bool ReturnValuesOnReply, out ReplyItemList RItemList, [System.Xml.Serialization.XmlElementAttribute("Errors")] out OPCError[] Errors) {
+        object[] results = this.Invoke("Write", new object[] {
+                    Options,
+                    ItemList,
+                    ReturnValuesOnReply});
+        RItemList = ((ReplyItemList)(results[1]));
+        Errors = ((OPCError[])(results[2]));
+        return ((ReplyBase)(results[0]));
+    }
+    
+    public void WriteAsync(RequestOptions Options, WriteRequestItemList ItemList, bool ReturnValuesOnReply) {
+        if ((this.WriteOperationCompleted == null)) {
+            this.WriteOperationCompleted = new System.Threading.SendOrPostCallback(this.OnWriteOperationCompleted);
+        }
+        this.InvokeAsync("Write", new object[] {
+                    Options,
+                    ItemList,
+                    ReturnValuesOnReply}, this.WriteOperationCompleted, null);
+    }
+    
+    private void OnWriteOperationCompleted(object arg) {
+        if ((this.WriteCompleted != null)) {
+            System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
+            this.WriteCompleted(this, new WriteCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+        }
+    }
+    
+    [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://opcfoundation.org/webservices/XMLDA/1.0/Subscribe", RequestNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", ResponseNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+    [return: System.Xml.Serialization.XmlElementAttribute("SubscribeResult")]
+    public ReplyBase Subscribe(RequestOptions Options, SubscribeRequestItemList ItemList, [System.Xml.Serialization.XmlAttributeAttribute()] bool ReturnValuesOnReply, [System.Xml.Serialization.XmlAttributeAttribute()] int SubscriptionPingRate, out SubscribeReplyItemList RItemList, [System.Xml.Serialization.XmlElementAttribute("Errors")] out OPCError[] Errors, [System.Xml.Serialization.XmlAttributeAttribute()] out string ServerSubHandle) {
+        object[] results = this.Invoke("Subscribe", new object[] {
+                    Options,
+                    ItemList,
+                    ReturnValuesOnReply,
+                    SubscriptionPingRate});
+        RItemList = ((SubscribeReplyItemList)(results[1]));
+        Errors = ((OPCError[])(results[2]));
+        ServerSubHandle = ((string)(results[3]));
+        return ((ReplyBase)(results[0]));
+    }
+    
+    [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://opcfoundation.org/webservices/XMLDA/1.0/SubscriptionPolledRefresh", RequestNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", ResponseNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+    [return: System.Xml.Serialization.XmlElementAttribute("SubscriptionPolledRefreshResult")]
+    public ReplyBase SubscriptionPolledRefresh(RequestOptions Options, [System.Xml.Serialization.XmlElementAttribute("ServerSubHandles")] string[] ServerSubHandles, [System.Xml.Serialization.XmlAttributeAttribute()] System.DateTime HoldTime, [System.Xml.Serialization.XmlIgnoreAttribute()] bool HoldTimeSpecified, [System.Xml.Serialization.XmlAttributeAttribute()] int WaitTime, [System.Xml.Serialization.XmlAttributeAttribute()] bool ReturnAllItems, [System.Xml.Serialization.XmlElementAttribute("InvalidServerSubHandles")] out string[] InvalidServerSubHandles, [System.Xml.Serialization.XmlElementAttribute("RItemList")] out SubscribePolledRefreshReplyItemList[] RItemList, [System.Xml.Serialization.XmlElementAttribute("Errors")] out OPCError[] Errors, [System.Xml.Serialization.XmlAttributeAttribute()] out bool DataBufferOverflow) {
+        object[] results = this.Invoke("SubscriptionPolledRefresh", new object[] {
+                    Options,
+                    ServerSubHandles,
+                    HoldTime,
+                    HoldTimeSpecified,
+                    WaitTime,
+                    ReturnAllItems});
+        InvalidServerSubHandles = ((string[])(results[1]));
+        RItemList = ((SubscribePolledRefreshReplyItemList[])(results[2]));
+        Errors = ((OPCError[])(results[3]));
+        DataBufferOverflow = ((bool)(results[4]));
+        return ((ReplyBase)(results[0]));
+    }
+    
+    [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://opcfoundation.org/webservices/XMLDA/1.0/SubscriptionCancel", RequestNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", ResponseNamespace="http://opcfoundation.org/webservices/XMLDA/1.0/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+    public void SubscriptionCancel([System.Xml.Serialization.XmlAttributeAttribute()] string ServerSubHandle, [System.Xml.Serialization.XmlAttributeAttribute()] ref string ClientRequestHandle) {
+        object[] results = this.Invoke("SubscriptionCancel", new object[] {
+                    ServerSubHandle,
+                    ClientRequestHandle});
+        ClientRequestHandle = ((string)(results[0]));
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class RequestOptions {
+    
+    private string clientRequestHandleField;
+    
+    private bool returnItemTimeField;
+    
+    private bool returnItemNameField;
+    
+    private bool returnErrorTextField;
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ClientRequestHandle {
+        get {
+            return this.clientRequestHandleField;
+        }
+        set {
+            this.clientRequestHandleField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool ReturnItemTime {
+        get {
+            return this.returnItemTimeField;
+        }
+        set {
+            this.returnItemTimeField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool ReturnItemName {
+        get {
+            return this.returnItemNameField;
+        }
+        set {
+            this.returnItemNameField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool ReturnErrorText {
+        get {
+            return this.returnErrorTextField;
+        }
+        set {
+            this.returnErrorTextField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class ReplyBase {
+    
+    private System.DateTime rcvTimeField;
+    
+    private System.DateTime replyTimeField;
+    
+    private string clientRequestHandleField;
+    
+    private string revisedLocaleIDField;
+    
+    private serverState serverStateField;
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public System.DateTime RcvTime {
+        get {
+            return this.rcvTimeField;
+        }
+        set {
+            this.rcvTimeField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public System.DateTime ReplyTime {
+        get {
+            return this.replyTimeField;
+        }
+        set {
+            this.replyTimeField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ClientRequestHandle {
+        get {
+            return this.clientRequestHandleField;
+        }
+        set {
+            this.clientRequestHandleField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string RevisedLocaleID {
+        get {
+            return this.revisedLocaleIDField;
+        }
+        set {
+            this.revisedLocaleIDField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public serverState ServerState {
+        get {
+            return this.serverStateField;
+        }
+        set {
+            this.serverStateField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class ServerStatus {
+    
+    private string statusInfoField;
+    
+    private string vendorInfoField;
+    
+    private string[] supportedLocaleIDsField;
+    
+    private interfaceVersion[] supportedInterfaceVersionsField;
+    
+    private System.DateTime startTimeField;
+    
+    private string productVersionField;
+    
+    public string StatusInfo {
+        get {
+            return this.statusInfoField;
+        }
+        set {
+            this.statusInfoField = value;
+        }
+    }
+    
+    public string VendorInfo {
+        get {
+            return this.vendorInfoField;
+        }
+        set {
+            this.vendorInfoField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute("SupportedLocaleIDs")]
+    public string[] SupportedLocaleIDs {
+        get {
+            return this.supportedLocaleIDsField;
+        }
+        set {
+            this.supportedLocaleIDsField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlElementAttribute("SupportedInterfaceVersions")]
+    public interfaceVersion[] SupportedInterfaceVersions {
+        get {
+            return this.supportedInterfaceVersionsField;
+        }
+        set {
+            this.supportedInterfaceVersionsField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public System.DateTime StartTime {
+        get {
+            return this.startTimeField;
+        }
+        set {
+            this.startTimeField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ProductVersion {
+        get {
+            return this.productVersionField;
+        }
+        set {
+            this.productVersionField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class ItemValue {
+    
+    private string diagnosticInfoField;
+    
+    private object valueField;
+    
+    private OPCQuality qualityField;
+    
+    private System.Xml.XmlQualifiedName valueTypeQualifierField;
+    
+    private string itemPathField;
+    
+    private string itemNameField;
+    
+    private string clientItemHandleField;
+    
+    private System.DateTime timestampField;
+    
+    private bool timestampFieldSpecified;
+    
+    private System.Xml.XmlQualifiedName resultIDField;
+    
+    public string DiagnosticInfo {
+        get {
+            return this.diagnosticInfoField;
+        }
+        set {
+            this.diagnosticInfoField = value;
+        }
+    }
+    
+    public object Value {
+        get {
+            return this.valueField;
+        }
+        set {
+            this.valueField = value;
+        }
+    }
+    
+    public OPCQuality Quality {
+        get {
+            return this.qualityField;
+        }
+        set {
+            this.qualityField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public System.Xml.XmlQualifiedName ValueTypeQualifier {
+        get {
+            return this.valueTypeQualifierField;
+        }
+        set {
+            this.valueTypeQualifierField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ItemPath {
+        get {
+            return this.itemPathField;
+        }
+        set {
+            this.itemPathField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ItemName {
+        get {
+            return this.itemNameField;
+        }
+        set {
+            this.itemNameField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ClientItemHandle {
+        get {
+            return this.clientItemHandleField;
+        }
+        set {
+            this.clientItemHandleField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public System.DateTime Timestamp {
+        get {
+            return this.timestampField;
+        }
+        set {
+            this.timestampField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool TimestampSpecified {
+        get {
+            return this.timestampFieldSpecified;
+        }
+        set {
+            this.timestampFieldSpecified = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public System.Xml.XmlQualifiedName ResultID {
+        get {
+            return this.resultIDField;
+        }
+        set {
+            this.resultIDField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class OPCQuality {
+    
+    private qualityBits qualityFieldField;
+    
+    private limitBits limitFieldField;
+    
+    private byte vendorFieldField;
+    
+    public OPCQuality() {
+        this.qualityFieldField = qualityBits.good;
+        this.limitFieldField = limitBits.none;
+        this.vendorFieldField = ((byte)(0));
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    [System.ComponentModel.DefaultValueAttribute(qualityBits.good)]
+    public qualityBits QualityField {
+        get {
+            return this.qualityFieldField;
+        }
+        set {
+            this.qualityFieldField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    [System.ComponentModel.DefaultValueAttribute(limitBits.none)]
+    public limitBits LimitField {
+        get {
+            return this.limitFieldField;
+        }
+        set {
+            this.limitFieldField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    [System.ComponentModel.DefaultValueAttribute(typeof(byte), "0")]
+    public byte VendorField {
+        get {
+            return this.vendorFieldField;
+        }
+        set {
+            this.vendorFieldField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class OPCError {
+    
+    private string textField;
+    
+    private System.Xml.XmlQualifiedName idField;
+    
+    public string Text {
+        get {
+            return this.textField;
+        }
+        set {
+            this.textField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public System.Xml.XmlQualifiedName ID {
+        get {
+            return this.idField;
+        }
+        set {
+            this.idField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class ReadRequestItemList {
+    
+    private ReadRequestItem[] itemsField;
+    
+    private int maxAgeField;
+    
+    private bool maxAgeFieldSpecified;
+    
+    [System.Xml.Serialization.XmlElementAttribute("Items")]
+    public ReadRequestItem[] Items {
+        get {
+            return this.itemsField;
+        }
+        set {
+            this.itemsField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public int MaxAge {
+        get {
+            return this.maxAgeField;
+        }
+        set {
+            this.maxAgeField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool MaxAgeSpecified {
+        get {
+            return this.maxAgeFieldSpecified;
+        }
+        set {
+            this.maxAgeFieldSpecified = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class ReadRequestItem {
+    
+    private string itemNameField;
+    
+    private int maxAgeField;
+    
+    private bool maxAgeFieldSpecified;
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ItemName {
+        get {
+            return this.itemNameField;
+        }
+        set {
+            this.itemNameField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public int MaxAge {
+        get {
+            return this.maxAgeField;
+        }
+        set {
+            this.maxAgeField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool MaxAgeSpecified {
+        get {
+            return this.maxAgeFieldSpecified;
+        }
+        set {
+            this.maxAgeFieldSpecified = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class ReplyItemList {
+    
+    private ItemValue[] itemsField;
+    
+    [System.Xml.Serialization.XmlElementAttribute("Items")]
+    public ItemValue[] Items {
+        get {
+            return this.itemsField;
+        }
+        set {
+            this.itemsField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class WriteRequestItemList {
+    
+    private ItemValue[] itemsField;
+    
+    [System.Xml.Serialization.XmlElementAttribute("Items")]
+    public ItemValue[] Items {
+        get {
+            return this.itemsField;
+        }
+        set {
+            this.itemsField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class SubscribeRequestItemList {
+    
+    private SubscribeRequestItem[] itemsField;
+    
+    private float deadbandField;
+    
+    private bool deadbandFieldSpecified;
+    
+    private int requestedSamplingRateField;
+    
+    private bool requestedSamplingRateFieldSpecified;
+    
+    private bool enableBufferingField;
+    
+    private bool enableBufferingFieldSpecified;
+    
+    [System.Xml.Serialization.XmlElementAttribute("Items")]
+    public SubscribeRequestItem[] Items {
+        get {
+            return this.itemsField;
+        }
+        set {
+            this.itemsField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public float Deadband {
+        get {
+            return this.deadbandField;
+        }
+        set {
+            this.deadbandField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool DeadbandSpecified {
+        get {
+            return this.deadbandFieldSpecified;
+        }
+        set {
+            this.deadbandFieldSpecified = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public int RequestedSamplingRate {
+        get {
+            return this.requestedSamplingRateField;
+        }
+        set {
+            this.requestedSamplingRateField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool RequestedSamplingRateSpecified {
+        get {
+            return this.requestedSamplingRateFieldSpecified;
+        }
+        set {
+            this.requestedSamplingRateFieldSpecified = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool EnableBuffering {
+        get {
+            return this.enableBufferingField;
+        }
+        set {
+            this.enableBufferingField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool EnableBufferingSpecified {
+        get {
+            return this.enableBufferingFieldSpecified;
+        }
+        set {
+            this.enableBufferingFieldSpecified = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class SubscribeRequestItem {
+    
+    private string itemNameField;
+    
+    private float deadbandField;
+    
+    private bool deadbandFieldSpecified;
+    
+    private int requestedSamplingRateField;
+    
+    private bool requestedSamplingRateFieldSpecified;
+    
+    private bool enableBufferingField;
+    
+    private bool enableBufferingFieldSpecified;
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string ItemName {
+        get {
+            return this.itemNameField;
+        }
+        set {
+            this.itemNameField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public float Deadband {
+        get {
+            return this.deadbandField;
+        }
+        set {
+            this.deadbandField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool DeadbandSpecified {
+        get {
+            return this.deadbandFieldSpecified;
+        }
+        set {
+            this.deadbandFieldSpecified = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public int RequestedSamplingRate {
+        get {
+            return this.requestedSamplingRateField;
+        }
+        set {
+            this.requestedSamplingRateField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool RequestedSamplingRateSpecified {
+        get {
+            return this.requestedSamplingRateFieldSpecified;
+        }
+        set {
+            this.requestedSamplingRateFieldSpecified = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public bool EnableBuffering {
+        get {
+            return this.enableBufferingField;
+        }
+        set {
+            this.enableBufferingField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool EnableBufferingSpecified {
+        get {
+            return this.enableBufferingFieldSpecified;
+        }
+        set {
+            this.enableBufferingFieldSpecified = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class SubscribeReplyItemList {
+    
+    private SubscribeItemValue[] itemsField;
+    
+    private int revisedSamplingRateField;
+    
+    private bool revisedSamplingRateFieldSpecified;
+    
+    [System.Xml.Serialization.XmlElementAttribute("Items")]
+    public SubscribeItemValue[] Items {
+        get {
+            return this.itemsField;
+        }
+        set {
+            this.itemsField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public int RevisedSamplingRate {
+        get {
+            return this.revisedSamplingRateField;
+        }
+        set {
+            this.revisedSamplingRateField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool RevisedSamplingRateSpecified {
+        get {
+            return this.revisedSamplingRateFieldSpecified;
+        }
+        set {
+            this.revisedSamplingRateFieldSpecified = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class SubscribeItemValue {
+    
+    private ItemValue itemValueField;
+    
+    private int revisedSamplingRateField;
+    
+    private bool revisedSamplingRateFieldSpecified;
+    
+    public ItemValue ItemValue {
+        get {
+            return this.itemValueField;
+        }
+        set {
+            this.itemValueField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public int RevisedSamplingRate {
+        get {
+            return this.revisedSamplingRateField;
+        }
+        set {
+            this.revisedSamplingRateField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlIgnoreAttribute()]
+    public bool RevisedSamplingRateSpecified {
+        get {
+            return this.revisedSamplingRateFieldSpecified;
+        }
+        set {
+            this.revisedSamplingRateFieldSpecified = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class SubscribePolledRefreshReplyItemList {
+    
+    private ItemValue[] itemsField;
+    
+    private string subscriptionHandleField;
+    
+    [System.Xml.Serialization.XmlElementAttribute("Items")]
+    public ItemValue[] Items {
+        get {
+            return this.itemsField;
+        }
+        set {
+            this.itemsField = value;
+        }
+    }
+    
+    [System.Xml.Serialization.XmlAttributeAttribute()]
+    public string SubscriptionHandle {
+        get {
+            return this.subscriptionHandleField;
+        }
+        set {
+            this.subscriptionHandleField = value;
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class BrowseElement {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
+public partial class PropertyReplyList {
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
 [System.SerializableAttribute()]
 [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://opcfoundation.org/webservices/XMLDA/1.0/")]
 public enum qualityBits {
@@ -590,6 +1548,70 @@ public delegate void SubscriptionPolledRefreshCompletedEventHandler(object sende
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
 public delegate void WriteCompletedEventHandler(object sender, WriteCompletedEventArgs e);
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+public class WriteCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+    
+    private object[] results;
+    
+    internal WriteCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+        this.results = results;
+    }
+    
+    public ReplyBase Result {
+        get {
+            this.RaiseExceptionIfNecessary();
+            return ((ReplyBase)(this.results[0]));
+        }
+    }
+    
+    public ReplyItemList RItemList {
+        get {
+            this.RaiseExceptionIfNecessary();
+            return ((ReplyItemList)(this.results[1]));
+        }
+    }
+    
+    public OPCError[] Errors {
+        get {
+            this.RaiseExceptionIfNecessary();
+            return ((OPCError[])(this.results[2]));
+        }
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+public class GetStatusCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+    
+    internal GetStatusCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+public class ReadCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+    
+    internal ReadCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+    }
+}
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("wsdl", "2.0.50727.42")]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+public class SubscribeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+    
+    internal SubscribeCompletedEventArgs(System.Exception exception, bool cancelled, object userState) : 
+            base(exception, cancelled, userState) {
+    }
+}
 
 [ComVisible(true), Guid("53BC48A2-6594-4ed3-B38E-7E228F3B16CA")]
 public interface IOPCXMLDataAccess

@@ -47,7 +47,7 @@ namespace OPCXMLDAWrapper
                 status = (OPCXML_ServerStatus)(destObject);
                 ConvertToFileTime((DateTime)(serverStatus.StartTime), ref status.StartTime);
                 //Call SetRequestOption method
-                if ((eServerState)replybase.ServerState == eServerState.OPCRunning)
+                if ((eServerState)replybase.ServerState == eServerState.Running)
                 {
                     SetRequestOption(m_ClientRequestHandle);
                 }
