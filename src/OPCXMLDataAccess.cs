@@ -223,6 +223,12 @@ namespace OPCXMLDAWrapper
                             type.Name != "XmlQualifiedName")
                         {
                             object obj = property.GetValue(srcObject, null);
+                            // A wire enum goes into an OPCXML enum field of another type by its
+                            // numeric value.
+                            if (field.FieldType.IsEnum && obj != null && obj.GetType() != field.FieldType)
+                            {
+                                obj = Enum.ToObject(field.FieldType, obj);
+                            }
                             // destObject is a boxed struct, so SetValue writes into the box and
                             // the caller has to unbox it again to see the copy.
                             field.SetValue(destObject, obj);
