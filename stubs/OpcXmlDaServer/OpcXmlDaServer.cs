@@ -289,7 +289,11 @@ namespace OpcXmlDaServer
                         list.Add(ItemValue("Items", entry.Key, reply));
                     }
                 }
-                reply.Add(list);
+                // A subscription with nothing to report gets no list.
+                if (list.HasElements)
+                {
+                    reply.Add(list);
+                }
             }
             return reply;
         }
