@@ -205,12 +205,16 @@ namespace OpcXmlDaServer
                 string name = (string)written.Attribute("ItemName");
                 Item item;
                 XElement value = written.Element(Da + "Value");
-                if (name != null && value != null && m_Items.TryGetValue(name, out item))
+                if (name != null && m_Items.TryGetValue(name, out item))
                 {
-                    string type = (string)value.Attribute(Xsi + "type");
-                    item.Type = type == null ? Xsd + "string" : ResolveType(value, type);
-                    item.Text = value.Value;
-                    item.Timestamp = time;
+                    // An item sent with no Value keeps the one it has.
+                    if (value != null)
+                    {
+                        string type = (string)value.Attribute(Xsi + "type");
+                        item.Type = type == null ? Xsd + "string" : ResolveType(value, type);
+                        item.Text = value.Value;
+                        item.Timestamp = time;
+                    }
                     if (returnValues)
                     {
                         items.Add(ItemValue("Items", name, reply));
