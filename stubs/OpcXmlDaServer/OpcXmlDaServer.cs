@@ -131,14 +131,9 @@ namespace OpcXmlDaServer
             lock (m_Items)
             {
                 DropUnpolled(rcvTime);
-                if (body.Name.Namespace != Da)
+                switch (body.Name.Namespace == Da ? body.Name.LocalName : null)
                 {
-                    SendFault(response, new XElement("faultcode", "soap:Client"), "Unknown operation " + body.Name);
-                    return;
-                }
-                switch (body.Name.LocalName)
-                {
-                    case "GetStatus": reply = GetStatus(body); break;
+                    case "GetStatus": reply = GetStatus(); break;
                     case "Read": reply = Read(body); break;
                     case "Write": reply = Write(body, rcvTime); break;
                     case "Subscribe": reply = Subscribe(body, rcvTime); break;
@@ -155,7 +150,7 @@ namespace OpcXmlDaServer
                         reply = new XElement(Da + "SubscriptionCancelResponse", body.Attribute("ClientRequestHandle"));
                         break;
                     default:
-                        SendFault(response, new XElement("faultcode", "soap:Client"), "Unknown operation " + body.Name.LocalName);
+                        SendFault(response, new XElement("faultcode", "soap:Client"), "Unknown operation " + body.Name);
                         return;
                 }
             }
@@ -172,7 +167,7 @@ namespace OpcXmlDaServer
             SendEnvelope(response, 200, reply);
         }
 
-        XElement GetStatus(XElement request)
+        XElement GetStatus()
         {
             return new XElement(Da + "GetStatusResponse",
                 new XElement(Da + "Status",
@@ -203,24 +198,18 @@ namespace OpcXmlDaServer
             foreach (XElement written in ItemsOf(request))
             {
                 string name = (string)written.Attribute("ItemName");
-                Item item;
                 XElement value = written.Element(Da + "Value");
-                if (name != null && m_Items.TryGetValue(name, out item))
+                Item item = null;
+                bool known = name != null && m_Items.TryGetValue(name, out item);
+                // An item sent with no Value keeps the one it has.
+                if (known && value != null)
                 {
-                    // An item sent with no Value keeps the one it has.
-                    if (value != null)
-                    {
-                        string type = (string)value.Attribute(Xsi + "type");
-                        item.Type = type == null ? Xsd + "string" : ResolveType(value, type);
-                        item.Text = value.Value;
-                        item.Timestamp = time;
-                    }
-                    if (returnValues)
-                    {
-                        items.Add(ItemValue("Items", name, reply));
-                    }
+                    string type = (string)value.Attribute(Xsi + "type");
+                    item.Type = type == null ? Xsd + "string" : ResolveType(value, type);
+                    item.Text = value.Value;
+                    item.Timestamp = time;
                 }
-                else
+                if (!known || returnValues)
                 {
                     items.Add(ItemValue("Items", name, reply));
                 }
