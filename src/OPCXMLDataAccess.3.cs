@@ -193,7 +193,7 @@ namespace OPCXMLDAWrapper
                     ConvertToFileTime((DateTime)reply.ReplyTime, ref replyBase.ReplyTime);
                     // Server errors are mapped in order; when there are none, opcErrors stays
                     // null.
-                    if (opcError.Length != 0)
+                    if ((opcError != null) && (opcError.Length != 0))
                     {
                         opcErrors = new OPCXML_OPCError[opcError.Length];
                         foreach (OPCError opcerr in opcError)
@@ -395,7 +395,7 @@ namespace OPCXMLDAWrapper
                     ConvertToFileTime((DateTime)reply.RcvTime, ref replyBase.RcvTime);
                     ConvertToFileTime((DateTime)reply.ReplyTime, ref replyBase.ReplyTime);
                     
-                    if (opcError.Length != 0)
+                    if ((opcError != null) && (opcError.Length != 0))
                     {
                         opcErrors = new OPCXML_OPCError[opcError.Length];
                         foreach (OPCError opcerr in opcError)
@@ -407,7 +407,7 @@ namespace OPCXMLDAWrapper
                             count++;
                         }
                     }
-                    if (invalidSubHandle.Length != 0)
+                    if ((invalidSubHandle != null) && (invalidSubHandle.Length != 0))
                     {
                         // Only the first invalid handle is reported back, which matches the single
                         // handle that was sent.

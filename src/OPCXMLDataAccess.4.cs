@@ -114,7 +114,7 @@ namespace OPCXMLDAWrapper
                     ConvertToFileTime((DateTime)reply.RcvTime, ref replyBase.RcvTime);
                     ConvertToFileTime((DateTime)reply.ReplyTime, ref replyBase.ReplyTime);
 
-                    if (opcError.Length != 0)
+                    if ((opcError != null) && (opcError.Length != 0))
                     {
                         opcErrors = new OPCXML_OPCError[opcError.Length];
                         foreach (OPCError opcerr in opcError)
@@ -222,7 +222,7 @@ namespace OPCXMLDAWrapper
                     ConvertToFileTime((DateTime)reply.ReplyTime, ref replyBase.ReplyTime);
 
                     count = 0;
-                    if (opcError.Length != 0)
+                    if ((opcError != null) && (opcError.Length != 0))
                     {
                         opcErrors = new OPCXML_OPCError[opcError.Length];
                         foreach (OPCError opcerr in opcError)

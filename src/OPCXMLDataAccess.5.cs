@@ -32,9 +32,9 @@ namespace OPCXMLDAWrapper
                 {
                     m_AsyncWriteExcep = eventWriteCompleted.Error.Message;
                 }
-                // If the call itself failed, Errors can be unreadable; the resulting exception is
-                // swallowed by the catches below, so the event is not raised.
-                if (eventWriteCompleted.Errors.Length != 0)
+                // If the call itself failed, Errors is not read (it would throw) and the event is
+                // raised with the failure's message.
+                else if ((eventWriteCompleted.Errors != null) && (eventWriteCompleted.Errors.Length != 0))
                 {
                     m_AsyncWriteOPCErr = new OPCXML_OPCError[eventWriteCompleted.Errors.Length];
                     foreach (OPCError opcerr in eventWriteCompleted.Errors)

@@ -148,6 +148,7 @@ namespace OPCXMLDAWrapper
                 // Relies on eWebExceptionStatus having the same numeric values as
                 // WebExceptionStatus.
                 status = (eWebExceptionStatus)e.Status;
+                HttpWSResp = e.Response as HttpWebResponse;
             }
             catch (UriFormatException)
             {

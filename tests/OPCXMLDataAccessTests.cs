@@ -144,6 +144,14 @@ namespace OPCXMLDAWrapper.Tests
             Assert.Null(asyncMessage);
             Assert.Equal((int)eResultID.E_UNKNOWNITEMNAME, Assert.Single(asyncErrors).ID);
             Assert.Equal(3.0, Read("Speed")[0].Value);
+
+            // A request that fails on its way still raises the event, with the failure's message.
+            done.Reset();
+            m_Server.Stop();
+            Assert.Equal(0, m_Access.OPCXML_AsyncWrite(new[] { "Speed" }, new object[] { 5.0 }, out m_Message));
+            Assert.True(done.WaitOne(10000));
+            Assert.NotNull(asyncMessage);
+            Assert.Null(asyncErrors);
         }
 
         [Fact]
