@@ -1,6 +1,6 @@
 using System;
 using System.Net;
-using ex = System.Web.Services;
+using System.Web.Services.Protocols;
 
 namespace OPCXMLDAWrapper
 {
@@ -54,7 +54,7 @@ namespace OPCXMLDAWrapper
             }
             catch (WebException) { }
             catch (ArgumentException) { }
-            catch (ex.Protocols.SoapException) { }
+            catch (SoapException) { }
             catch (IndexOutOfRangeException) { }
             catch (NullReferenceException) { }
             catch (ApplicationException) {
@@ -89,10 +89,10 @@ namespace OPCXMLDAWrapper
                     // Values are paired with names by index, so pItemValue needs at least as many
                     // entries as opcItems.
                     reqWriteItemList.Items = new ItemValue[opcItems.Length];
-                    foreach (string m_OPCItemString in opcItems)
+                    foreach (string itemName in opcItems)
                     {
                         reqWriteItemList.Items[count] = new ItemValue();
-                        reqWriteItemList.Items[count].ItemName = m_OPCItemString;
+                        reqWriteItemList.Items[count].ItemName = itemName;
                         reqWriteItemList.Items[count].Value = pItemValue[count];
                         count++;
                     }

@@ -20,17 +20,17 @@ namespace OPCXMLDAWrapper
             eServerState serverState;
             object destObject;
             object srcObject;
-            ReplyBase replybase = new ReplyBase();
+            ReplyBase reply = new ReplyBase();
             ServerStatus serverStatus = new ServerStatus();
             // The same fixed handle is used for every request, and SubscriptionCancel later passes
             // it by ref.
             m_ClientRequestHandle = "OPCXML_RequestHandle";
             try
             {
-                replybase = m_OPCXML_DataAcess.GetStatus(localeID, m_ClientRequestHandle, out serverStatus);
+                reply = m_OPCXML_DataAcess.GetStatus(localeID, m_ClientRequestHandle, out serverStatus);
                 //Copy values from structure returned by proxy to OPCXML structures
-                serverState = (eServerState)replybase.ServerState;
-                srcObject = (object)replybase;
+                serverState = (eServerState)reply.ServerState;
+                srcObject = (object)reply;
                 destObject = (object)(replyBase);
                 // The proxy result is copied first and the DateTime fields afterwards, because
                 // CopyToStruct skips DateTime properties.
@@ -38,8 +38,8 @@ namespace OPCXMLDAWrapper
                 // The caller's struct is replaced only with the unboxed copy; the boxed destObject
                 // is not written back on its own.
                 replyBase = (OPCXML_ReplyBase)(destObject);
-                ConvertToFileTime((DateTime)(replybase.RcvTime), ref replyBase.RcvTime);
-                ConvertToFileTime((DateTime)(replybase.ReplyTime), ref replyBase.ReplyTime);
+                ConvertToFileTime((DateTime)(reply.RcvTime), ref replyBase.RcvTime);
+                ConvertToFileTime((DateTime)(reply.ReplyTime), ref replyBase.ReplyTime);
 
                 srcObject = (object)serverStatus;
                 destObject = (object)status;
@@ -47,7 +47,7 @@ namespace OPCXMLDAWrapper
                 status = (OPCXML_ServerStatus)(destObject);
                 ConvertToFileTime((DateTime)(serverStatus.StartTime), ref status.StartTime);
                 //Call SetRequestOption method
-                if ((eServerState)replybase.ServerState == eServerState.Running)
+                if ((eServerState)reply.ServerState == eServerState.Running)
                 {
                     SetRequestOption(m_ClientRequestHandle);
                 }

@@ -20,11 +20,11 @@ namespace OPCXMLDAWrapper
                 // device values.
                 reqItemList.MaxAgeSpecified = false;
                 reqItemList.Items = new ReadRequestItem[numItems];
-                foreach (string m_OPCItemString in opcItems)
+                foreach (string itemName in opcItems)
                 {
                     reqItemList.Items[j] = new ReadRequestItem();
                     reqItemList.Items[j].MaxAgeSpecified = false;
-                    reqItemList.Items[j].ItemName = m_OPCItemString;
+                    reqItemList.Items[j].ItemName = itemName;
                     j++;
                 }             
             }
@@ -201,10 +201,10 @@ namespace OPCXMLDAWrapper
                     && (pItemValue.Length != 0))
                 {
                     reqWriteItemList.Items = new ItemValue[opcItems.Length];
-                    foreach (string m_OPCItemString in opcItems)
+                    foreach (string itemName in opcItems)
                     {
                         reqWriteItemList.Items[count] = new ItemValue();
-                        reqWriteItemList.Items[count].ItemName = m_OPCItemString;
+                        reqWriteItemList.Items[count].ItemName = itemName;
                         reqWriteItemList.Items[count].Value = pItemValue[count];
                         count++;
                     }

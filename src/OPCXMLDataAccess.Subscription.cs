@@ -30,7 +30,7 @@ namespace OPCXMLDAWrapper
                 reqItemList.EnableBufferingSpecified = false;
                 reqItemList.RequestedSamplingRateSpecified = false;
                 reqItemList.Items = new SubscribeRequestItem[numItems];
-                foreach (string m_OPCItemString in opcItems)
+                foreach (string itemName in opcItems)
                 {
                     reqItemList.Items[j] = new SubscribeRequestItem();
                     reqItemList.Items[j].DeadbandSpecified = m_DeadbandSpecified;
@@ -40,7 +40,7 @@ namespace OPCXMLDAWrapper
                     }
                     reqItemList.Items[j].EnableBufferingSpecified = false;
                     reqItemList.Items[j].RequestedSamplingRateSpecified = false;
-                    reqItemList.Items[j].ItemName = m_OPCItemString;
+                    reqItemList.Items[j].ItemName = itemName;
                     j++;
                 }
             }
@@ -347,16 +347,16 @@ namespace OPCXMLDAWrapper
                                                     ref OPCXML_ReplyBase replyBase, 
                                                     out string statusMessage)
         {
-            // The hold time sent is the current local time, and with waitTime false and maxAge 0
-            // the server replies immediately with the values it has.
+            // With holdTimeSpecified false the hold time is not sent, and with waitTime 0 the server
+            // replies immediately with the values it has.
             DateTime tempHoldTime = DateTime.UtcNow;
             tempHoldTime = tempHoldTime.ToLocalTime();
-            int maxAge = 0;
+            int waitTime = 0;
             int count = 0;
-            bool waitTime = false;
+            bool holdTimeSpecified = false;
             ReplyBase reply = new ReplyBase();
             int returnValue = 0;
-            bool eventualResult = false;
+            bool handleFound = false;
 
             string[] invalidSubHandle;
             OPCError[] opcError;
@@ -375,12 +375,12 @@ namespace OPCXMLDAWrapper
                 {
                     // Only one subscription is polled per call, although the proxy accepts several
                     // handles.
-                    string[] m_ServerHandles = new string[] { serverSubHandle.ToString() };
+                    string[] serverHandles = new string[] { serverSubHandle.ToString() };
                     reply = m_OPCXML_DataAcess.SubscriptionPolledRefresh(m_ReqOption,
-                                                                        m_ServerHandles,
+                                                                        serverHandles,
                                                                         tempHoldTime,
+                                                                        holdTimeSpecified,
                                                                         waitTime,
-                                                                        maxAge,
                                                                         returnAllItems,
                                                                         out invalidSubHandle,
                                                                         out repItemList,
@@ -420,12 +420,12 @@ namespace OPCXMLDAWrapper
                     {
                         if (repItem.SubscriptionHandle.Equals(serverSubHandle))
                         {
-                            eventualResult = true;
+                            handleFound = true;
                             break;
                         }
                         count++;
                     }
-                    if (eventualResult)
+                    if (handleFound)
                     {
                         CopySubscribePolledRefreshReplyItemList(repItemList[count], ref replyItemList);
                     }

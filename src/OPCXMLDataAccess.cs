@@ -252,13 +252,13 @@ namespace OPCXMLDAWrapper
                 {
                     foreach (PropertyInfo prop in destObject.GetType().GetProperties())
                     {
-                        Type type1 = field.FieldType;
-                        Type type2 = prop.PropertyType;
+                        Type fieldType = field.FieldType;
+                        Type propertyType = prop.PropertyType;
                         // FILE_TIME fields have no DateTime property to go into, so they are left
                         // out of this copy.
                         if ((field.Name == prop.Name) &&
-                                type1.Name != "FILE_TIME" &&
-                                type2.Name != "XmlQualifiedName")
+                                fieldType.Name != "FILE_TIME" &&
+                                propertyType.Name != "XmlQualifiedName")
                         {
                             object obj = field.GetValue(srcObject);
                             prop.SetValue(destObject, obj, null);
