@@ -30,22 +30,22 @@ namespace OPCXMLDAWrapper
                 reply = m_OPCXML_DataAcess.GetStatus(localeID, m_ClientRequestHandle, out serverStatus);
                 //Copy values from structure returned by proxy to OPCXML structures
                 serverState = (eServerState)reply.ServerState;
-                srcObject = (object)reply;
-                destObject = (object)(replyBase);
+                srcObject = reply;
+                destObject = replyBase;
                 // The proxy result is copied first and the DateTime fields afterwards, because
                 // CopyToStruct skips DateTime properties.
                 CopyToStruct(srcObject, ref destObject);
                 // The caller's struct is replaced only with the unboxed copy; the boxed destObject
                 // is not written back on its own.
                 replyBase = (OPCXML_ReplyBase)(destObject);
-                ConvertToFileTime((DateTime)(reply.RcvTime), ref replyBase.RcvTime);
-                ConvertToFileTime((DateTime)(reply.ReplyTime), ref replyBase.ReplyTime);
+                ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
+                ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);
 
-                srcObject = (object)serverStatus;
-                destObject = (object)status;
+                srcObject = serverStatus;
+                destObject = status;
                 CopyToStruct(srcObject, ref destObject);
                 status = (OPCXML_ServerStatus)(destObject);
-                ConvertToFileTime((DateTime)(serverStatus.StartTime), ref status.StartTime);
+                ConvertToFileTime(serverStatus.StartTime, ref status.StartTime);
                 //Call SetRequestOption method
                 if ((eServerState)reply.ServerState == eServerState.Running)
                 {

@@ -45,7 +45,7 @@ namespace OPCXMLDAWrapper
                     destList.Items[i].TimestampSpecified = itemValue.TimestampSpecified;
                     if ((destList.Items[i].TimestampSpecified))
                     {
-                        ConvertToFileTime((DateTime)(itemValue.Timestamp),
+                        ConvertToFileTime(itemValue.Timestamp,
                                             ref destList.Items[i].Timestamp);
                     }
                     if (itemValue.Quality != null)
@@ -56,8 +56,8 @@ namespace OPCXMLDAWrapper
                     {
                         destList.Items[i].ResultID = GetEnumValue(itemValue.ResultID.Name);
                     }
-                    srcObject = (object)itemValue;
-                    destObject = (object)destList.Items[i];
+                    srcObject = itemValue;
+                    destObject = destList.Items[i];
                     CopyToStruct(srcObject, ref destObject);
                     destList.Items[i] = (OPCXML_ItemValue)destObject;
                     i++;
@@ -107,12 +107,12 @@ namespace OPCXMLDAWrapper
                                                     reqItemList,
                                                     out repItemList,
                                                     out opcError);
-                    srcObject = (object)reply;
-                    destObject = (object)replyBase;
+                    srcObject = reply;
+                    destObject = replyBase;
                     CopyToStruct(srcObject, ref destObject);
                     replyBase = (OPCXML_ReplyBase)destObject;
-                    ConvertToFileTime((DateTime)reply.RcvTime, ref replyBase.RcvTime);
-                    ConvertToFileTime((DateTime)reply.ReplyTime, ref replyBase.ReplyTime);
+                    ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
+                    ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);
 
                     if ((opcError != null) && (opcError.Length != 0))
                     {
@@ -214,12 +214,12 @@ namespace OPCXMLDAWrapper
                                                     false,
                                                     out repWriteItemList,
                                                     out opcError);
-                    srcObject = (object)reply;
-                    destObject = (object)replyBase;
+                    srcObject = reply;
+                    destObject = replyBase;
                     CopyToStruct(srcObject, ref destObject);
                     replyBase = (OPCXML_ReplyBase)destObject;
-                    ConvertToFileTime((DateTime)reply.RcvTime, ref replyBase.RcvTime);
-                    ConvertToFileTime((DateTime)reply.ReplyTime, ref replyBase.ReplyTime);
+                    ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
+                    ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);
 
                     count = 0;
                     if ((opcError != null) && (opcError.Length != 0))

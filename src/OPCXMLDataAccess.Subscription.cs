@@ -77,7 +77,7 @@ namespace OPCXMLDAWrapper
                     destRepItemList.Items[j].ItemValue.TimestampSpecified = subItemValue.ItemValue.TimestampSpecified;
                     if (destRepItemList.Items[j].ItemValue.TimestampSpecified)
                     {
-                        ConvertToFileTime((DateTime)(subItemValue.ItemValue.Timestamp),
+                        ConvertToFileTime(subItemValue.ItemValue.Timestamp,
                                                          ref destRepItemList.Items[j].ItemValue.Timestamp);
                     }
                     // Quality and ResultID are converted here because CopyToStruct skips
@@ -92,8 +92,8 @@ namespace OPCXMLDAWrapper
                         destRepItemList.Items[j].ItemValue.ResultID = 
                             GetEnumValue(srcRepItemList.Items[j].ItemValue.ResultID.Name);
                     }
-                    srcObject = (object)subItemValue.ItemValue;
-                    destObject = (object)destRepItemList.Items[j].ItemValue;
+                    srcObject = subItemValue.ItemValue;
+                    destObject = destRepItemList.Items[j].ItemValue;
                     // This copy comes after the manual conversions, and because it skips those
                     // types it does not overwrite them.
                     CopyToStruct(srcObject, ref destObject);
@@ -185,12 +185,12 @@ namespace OPCXMLDAWrapper
                     // reported as a failure.
                     serverSubHandle = serverSubHandle.ToString();
                     //copy values returned by proxy to OPCXML structure
-                    srcObject = (object)reply;
-                    destObject = (object)replyBase;
+                    srcObject = reply;
+                    destObject = replyBase;
                     CopyToStruct(srcObject, ref destObject);
                     replyBase = (OPCXML_ReplyBase)destObject;
-                    ConvertToFileTime((DateTime)reply.RcvTime, ref replyBase.RcvTime);
-                    ConvertToFileTime((DateTime)reply.ReplyTime, ref replyBase.ReplyTime);
+                    ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
+                    ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);
                     // Server errors are mapped in order; when there are none, opcErrors stays
                     // null.
                     if ((opcError != null) && (opcError.Length != 0))
@@ -268,7 +268,7 @@ namespace OPCXMLDAWrapper
                     destList.Items[i].TimestampSpecified = itemValue.TimestampSpecified;
                     if ((destList.Items[i].TimestampSpecified))
                     {
-                        ConvertToFileTime((DateTime)(itemValue.Timestamp),
+                        ConvertToFileTime(itemValue.Timestamp,
                                             ref destList.Items[i].Timestamp);
                     }
                     if (itemValue.Quality != null)
@@ -279,8 +279,8 @@ namespace OPCXMLDAWrapper
                     {
                         destList.Items[i].ResultID = GetEnumValue(itemValue.ResultID.Name);
                     }
-                    srcObject = (object)itemValue;
-                    destObject = (object)destList.Items[i];
+                    srcObject = itemValue;
+                    destObject = destList.Items[i];
                     CopyToStruct(srcObject, ref destObject);
                     destList.Items[i] = (OPCXML_ItemValue)destObject;
                     i++;
@@ -375,7 +375,7 @@ namespace OPCXMLDAWrapper
                 {
                     // Only one subscription is polled per call, although the proxy accepts several
                     // handles.
-                    string[] serverHandles = new string[] { serverSubHandle.ToString() };
+                    string[] serverHandles = new string[] { serverSubHandle };
                     reply = m_OPCXML_DataAcess.SubscriptionPolledRefresh(m_ReqOption,
                                                                         serverHandles,
                                                                         tempHoldTime,
@@ -387,13 +387,13 @@ namespace OPCXMLDAWrapper
                                                                         out opcError,
                                                                         out dataBufferOverflow);
                     //copy values returned from proxy to OPCXML structure
-                    srcObject = (object)reply;
-                    destObject = (object)replyBase;
+                    srcObject = reply;
+                    destObject = replyBase;
                     CopyToStruct(srcObject, ref destObject);
                     //Convert the time stamp into the file time
                     replyBase = (OPCXML_ReplyBase)destObject;
-                    ConvertToFileTime((DateTime)reply.RcvTime, ref replyBase.RcvTime);
-                    ConvertToFileTime((DateTime)reply.ReplyTime, ref replyBase.ReplyTime);
+                    ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
+                    ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);
                     
                     if ((opcError != null) && (opcError.Length != 0))
                     {

@@ -128,7 +128,7 @@ namespace OPCXMLDAWrapper
                 if (urlName != null)
                 {
                     HttpWSResp =
-                        (HttpWebResponse)((HttpWebRequest)WebRequest.Create(urlName)).GetResponse();
+                        (HttpWebResponse)WebRequest.Create(urlName).GetResponse();
                     if (HttpWSResp.StatusCode == HttpStatusCode.OK)
                     {
                         status = eWebExceptionStatus.Success;
@@ -219,7 +219,7 @@ namespace OPCXMLDAWrapper
                         // them separately into FILE_TIME and OPCXML_OPCQuality fields;
                         // XmlQualifiedName is skipped because the callers map it to an integer ID.
                         if ((field.Name == property.Name) &&
-                            !type.Equals(System.Type.GetType("System.DateTime")) &&
+                            !type.Equals(typeof(DateTime)) &&
                             !type.Equals(typeof(OPCQuality)) &&
                             type.Name != "XmlQualifiedName")
                         {
