@@ -113,7 +113,7 @@ namespace OPCXMLDAWrapper
 
         /// <summary>
         /// Maps an OPC result name onto eResultID; a name that is not a member, and a null name,
-        /// both give 20.
+        /// both give E_UNKNOWNERROR.
         /// </summary>
         private int GetEnumValue(string name)
         {
@@ -123,11 +123,11 @@ namespace OPCXMLDAWrapper
             }
             catch (OverflowException)
             {
-                return 20;
+                return (int)eResultID.E_UNKNOWNERROR;
             }
             catch (ArgumentException)
             {
-                return 20;
+                return (int)eResultID.E_UNKNOWNERROR;
             }
         }//GetEnumValue
 
