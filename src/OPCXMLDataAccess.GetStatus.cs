@@ -19,7 +19,6 @@ namespace OPCXMLDAWrapper
             // exception text in statusMessage.
             eServerState serverState;
             object destObject;
-            object srcObject;
             ReplyBase reply = new ReplyBase();
             ServerStatus serverStatus = new ServerStatus();
             // The same fixed handle is used for every request, and SubscriptionCancel later passes
@@ -30,20 +29,18 @@ namespace OPCXMLDAWrapper
                 reply = m_OPCXML_DataAcess.GetStatus(localeID, m_ClientRequestHandle, out serverStatus);
                 //Copy values from structure returned by proxy to OPCXML structures
                 serverState = (eServerState)reply.ServerState;
-                srcObject = reply;
                 destObject = replyBase;
                 // The proxy result is copied first and the DateTime fields afterwards, because
                 // CopyToStruct skips DateTime properties.
-                CopyToStruct(srcObject, ref destObject);
+                CopyToStruct(reply, ref destObject);
                 // The caller's struct is replaced only with the unboxed copy; the boxed destObject
                 // is not written back on its own.
                 replyBase = (OPCXML_ReplyBase)(destObject);
                 ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
                 ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);
 
-                srcObject = serverStatus;
                 destObject = status;
-                CopyToStruct(srcObject, ref destObject);
+                CopyToStruct(serverStatus, ref destObject);
                 status = (OPCXML_ServerStatus)(destObject);
                 ConvertToFileTime(serverStatus.StartTime, ref status.StartTime);
                 //Call SetRequestOption method

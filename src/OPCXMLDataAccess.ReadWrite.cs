@@ -37,7 +37,6 @@ namespace OPCXMLDAWrapper
             if (length != 0)
             {
                 destList.Items = new OPCXML_ItemValue[length];
-                object srcObject;
                 object destObject;
                 foreach (ItemValue itemValue in srcList.Items)
                 {
@@ -56,9 +55,8 @@ namespace OPCXMLDAWrapper
                     {
                         destList.Items[i].ResultID = GetEnumValue(itemValue.ResultID.Name);
                     }
-                    srcObject = itemValue;
                     destObject = destList.Items[i];
-                    CopyToStruct(srcObject, ref destObject);
+                    CopyToStruct(itemValue, ref destObject);
                     destList.Items[i] = (OPCXML_ItemValue)destObject;
                     i++;
                 }
@@ -87,7 +85,6 @@ namespace OPCXMLDAWrapper
             ReplyItemList repItemList = new ReplyItemList();
             ReplyBase reply = new ReplyBase();
             OPCError[] opcError;
-            object srcObject;
             object destObject;
 
             int count = 0;
@@ -107,9 +104,8 @@ namespace OPCXMLDAWrapper
                                                     reqItemList,
                                                     out repItemList,
                                                     out opcError);
-                    srcObject = reply;
                     destObject = replyBase;
-                    CopyToStruct(srcObject, ref destObject);
+                    CopyToStruct(reply, ref destObject);
                     replyBase = (OPCXML_ReplyBase)destObject;
                     ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
                     ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);
@@ -184,7 +180,6 @@ namespace OPCXMLDAWrapper
 
             OPCError[] opcError;
 
-            object srcObject;
             object destObject;
 
             int count = 0;
@@ -214,9 +209,8 @@ namespace OPCXMLDAWrapper
                                                     false,
                                                     out repWriteItemList,
                                                     out opcError);
-                    srcObject = reply;
                     destObject = replyBase;
-                    CopyToStruct(srcObject, ref destObject);
+                    CopyToStruct(reply, ref destObject);
                     replyBase = (OPCXML_ReplyBase)destObject;
                     ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
                     ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);

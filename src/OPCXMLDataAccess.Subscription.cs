@@ -52,7 +52,6 @@ namespace OPCXMLDAWrapper
         private void CopySubscribeReplyItemList(SubscribeReplyItemList srcRepItemList,
                                             ref OPCXML_SubscribeReplyItemList destRepItemList)
         {
-            object srcObject;
             object destObject;
             int j = 0;
             int numItems = srcRepItemList.Items.Length;
@@ -92,11 +91,10 @@ namespace OPCXMLDAWrapper
                         destRepItemList.Items[j].ItemValue.ResultID = 
                             GetEnumValue(srcRepItemList.Items[j].ItemValue.ResultID.Name);
                     }
-                    srcObject = subItemValue.ItemValue;
                     destObject = destRepItemList.Items[j].ItemValue;
                     // This copy comes after the manual conversions, and because it skips those
                     // types it does not overwrite them.
-                    CopyToStruct(srcObject, ref destObject);
+                    CopyToStruct(subItemValue.ItemValue, ref destObject);
                     destRepItemList.Items[j].ItemValue = (OPCXML_ItemValue)destObject;
                     j++;
                 }
@@ -156,7 +154,6 @@ namespace OPCXMLDAWrapper
             SubscribeReplyItemList repItemList = new SubscribeReplyItemList();
             ReplyBase reply = new ReplyBase();
             OPCError[] opcError = null;
-            object srcObject;
             object destObject;
             int count = 0;
             int returnValue = 0;
@@ -185,9 +182,8 @@ namespace OPCXMLDAWrapper
                     // reported as a failure.
                     serverSubHandle = serverSubHandle.ToString();
                     //copy values returned by proxy to OPCXML structure
-                    srcObject = reply;
                     destObject = replyBase;
-                    CopyToStruct(srcObject, ref destObject);
+                    CopyToStruct(reply, ref destObject);
                     replyBase = (OPCXML_ReplyBase)destObject;
                     ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
                     ConvertToFileTime(reply.ReplyTime, ref replyBase.ReplyTime);
@@ -260,7 +256,6 @@ namespace OPCXMLDAWrapper
                     destList.SubscriptionHandle = srcList.SubscriptionHandle;
                 }
                 destList.Items = new OPCXML_ItemValue[length];
-                object srcObject;
                 object destObject;
                 foreach (ItemValue itemValue in srcList.Items)
                 {
@@ -279,9 +274,8 @@ namespace OPCXMLDAWrapper
                     {
                         destList.Items[i].ResultID = GetEnumValue(itemValue.ResultID.Name);
                     }
-                    srcObject = itemValue;
                     destObject = destList.Items[i];
-                    CopyToStruct(srcObject, ref destObject);
+                    CopyToStruct(itemValue, ref destObject);
                     destList.Items[i] = (OPCXML_ItemValue)destObject;
                     i++;
                 }
@@ -360,7 +354,6 @@ namespace OPCXMLDAWrapper
 
             string[] invalidSubHandle;
             OPCError[] opcError;
-            object srcObject;
             object destObject;
             SubscribePolledRefreshReplyItemList[] repItemList;
             dataBufferOverflow = false;
@@ -387,9 +380,8 @@ namespace OPCXMLDAWrapper
                                                                         out opcError,
                                                                         out dataBufferOverflow);
                     //copy values returned from proxy to OPCXML structure
-                    srcObject = reply;
                     destObject = replyBase;
-                    CopyToStruct(srcObject, ref destObject);
+                    CopyToStruct(reply, ref destObject);
                     //Convert the time stamp into the file time
                     replyBase = (OPCXML_ReplyBase)destObject;
                     ConvertToFileTime(reply.RcvTime, ref replyBase.RcvTime);
